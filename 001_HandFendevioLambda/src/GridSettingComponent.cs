@@ -4,15 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Hand.Fendevio.FendevioCommon2;
-using Hand.MyNumberAPI;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using Infragistics.Shared;
 using System.Collections.Generic;
 using System.Data.Odbc;
-using Hand.DenshiMaster2;
-using Hand.Fendevio.LambdaShotoku;
 
 namespace Hand.Fendevio.Lambda
 {
