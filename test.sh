@@ -1,22 +1,9 @@
 #!/usr/bin/env bash
-# Builds the suite and runs every test under Mono, first installing the Debian packages it
-# needs when they are missing and starting the PDF printer that Mono's printing needs.
+# Builds the suite and runs every test under Mono, first installing what it needs (setup.sh).
 set -euo pipefail
 cd "$(dirname "$0")"
 
-missing=()
-for package in mono-complete xvfb xauth cups printer-driver-cups-pdf fonts-ipafont-gothic; do
-  dpkg -s "$package" >/dev/null 2>&1 || missing+=("$package")
-done
-if [ ${#missing[@]} -gt 0 ]; then
-  apt-get update
-  DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends "${missing[@]}"
-fi
-scheduler_running() { [ "$(lpstat -r 2>/dev/null)" = "scheduler is running" ]; }
-scheduler_running || cupsd
-for _ in $(seq 40); do scheduler_running && break; sleep 0.5; done
-lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
-lpoptions -d PDF >/dev/null
+bash setup.sh
 
 dotnet build Fendevio.slnx -nologo -v quiet
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

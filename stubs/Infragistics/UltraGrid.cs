@@ -91,7 +91,9 @@ namespace Infragistics.Win.UltraWinGrid
                 UltraGridBand band = new UltraGridBand();
                 foreach (DataColumn dataColumn in table.Columns)
                 {
-                    band.Columns.Add(new UltraGridColumn(this, dataColumn.ColumnName));
+                    UltraGridColumn column = new UltraGridColumn(this, dataColumn.ColumnName);
+                    column.Header.VisiblePosition = band.Columns.Count;
+                    band.Columns.Add(column);
                 }
                 this.DisplayLayout.Bands.Add(band);
                 foreach (DataRow dataRow in table.Rows)
