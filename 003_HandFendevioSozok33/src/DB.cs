@@ -24,12 +24,17 @@ namespace Hand.Fendevio.Sozok33
 		public ISANBU2DataTable ISANBU2 { get; private set; }
 
 		/// <summary>
-		/// 遺産分割の明細テーブル. 表示順 VIEWIDX と、一行の財産とその取得者を持ちます.
+		/// 遺産分割の明細テーブル. 表示順 VIEWIDX と、一行の財産とその取得者を持ち、行は型付きです.
 		/// </summary>
 		public abstract class ISANBUDataTable : DataTable
 		{
-			protected ISANBUDataTable(string tableName_) : base(tableName_)
+			private readonly Type rowType;
+			private readonly Func<DataRowBuilder, DataRow> newRow;
+
+			protected ISANBUDataTable(string tableName_, Type rowType_, Func<DataRowBuilder, DataRow> newRow_) : base(tableName_)
 			{
+				this.rowType = rowType_;
+				this.newRow = newRow_;
 				this.Columns.Add("VIEWIDX", typeof(int));
 				this.Columns.Add("C1", typeof(string));		//種類
 				this.Columns.Add("C2", typeof(string));		//細目
@@ -37,39 +42,29 @@ namespace Hand.Fendevio.Sozok33
 				this.Columns.Add("C4", typeof(decimal));	//価額
 				this.Columns.Add("C5", typeof(string));		//取得者
 			}
-		}
-
-		public class ISANBU1DataTable : ISANBUDataTable
-		{
-			public ISANBU1DataTable() : base("ISANBU1")
-			{
-			}
 
 			protected override Type GetRowType()
 			{
-				return typeof(ISANBU1Row);
+				return this.rowType;
 			}
 
 			protected override DataRow NewRowFromBuilder(DataRowBuilder builder_)
 			{
-				return new ISANBU1Row(builder_);
+				return this.newRow(builder_);
+			}
+		}
+
+		public class ISANBU1DataTable : ISANBUDataTable
+		{
+			public ISANBU1DataTable() : base("ISANBU1", typeof(ISANBU1Row), builder_ => new ISANBU1Row(builder_))
+			{
 			}
 		}
 
 		public class ISANBU2DataTable : ISANBUDataTable
 		{
-			public ISANBU2DataTable() : base("ISANBU2")
+			public ISANBU2DataTable() : base("ISANBU2", typeof(ISANBU2Row), builder_ => new ISANBU2Row(builder_))
 			{
-			}
-
-			protected override Type GetRowType()
-			{
-				return typeof(ISANBU2Row);
-			}
-
-			protected override DataRow NewRowFromBuilder(DataRowBuilder builder_)
-			{
-				return new ISANBU2Row(builder_);
 			}
 		}
 
