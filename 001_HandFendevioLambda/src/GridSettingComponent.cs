@@ -219,6 +219,7 @@ namespace Hand.Fendevio.Lambda
                         }
                     }
                 }
+                g.Dispose();
 
                 // 表示位置を調整します  // 項番でソートされた状態だと、途中表示かつソートになるのでそれを回避する.
                 foreach (KeyValuePair<int, string> viewColumn in viewColumnNames)
@@ -352,35 +353,35 @@ namespace Hand.Fendevio.Lambda
                             // displayed text. For example, C4 compares the integers in C1004, so
                             // "9" comes before "10".
                             case "C4": //科目コードソート
-                                // Empty or non-numeric companion text makes Convert.ToInt32 throw,
-                                // and this method has no catch of its own.
-                                i1 = Convert.ToInt32((x_ as UltraGridCell).Row.Cells["C1004"].Text);
-                                i2 = Convert.ToInt32((y_ as UltraGridCell).Row.Cells["C1004"].Text);
+                                // Empty or non-numeric companion text counts as 0, so such rows
+                                // sort first.
+                                int.TryParse((x_ as UltraGridCell).Row.Cells["C1004"].Text, out i1);
+                                int.TryParse((y_ as UltraGridCell).Row.Cells["C1004"].Text, out i2);
                                 returnCode = i1.CompareTo(i2);
                                 break;
                             case "C5": //科目内訳コードソート
-                                i1 = Convert.ToInt32((x_ as UltraGridCell).Row.Cells["C1005"].Text);
-                                i2 = Convert.ToInt32((y_ as UltraGridCell).Row.Cells["C1005"].Text);
+                                int.TryParse((x_ as UltraGridCell).Row.Cells["C1005"].Text, out i1);
+                                int.TryParse((y_ as UltraGridCell).Row.Cells["C1005"].Text, out i2);
                                 returnCode = i1.CompareTo(i2);
                                 break;
                             case "C8": //科目ソート
-                                i1 = Convert.ToInt32((x_ as UltraGridCell).Row.Cells["C1008"].Text);
-                                i2 = Convert.ToInt32((y_ as UltraGridCell).Row.Cells["C1008"].Text);
+                                int.TryParse((x_ as UltraGridCell).Row.Cells["C1008"].Text, out i1);
+                                int.TryParse((y_ as UltraGridCell).Row.Cells["C1008"].Text, out i2);
                                 returnCode = i1.CompareTo(i2);
                                 break;
                             case "C309":  //該当科目コードソート
-                                i1 = Convert.ToInt32((x_ as UltraGridCell).Row.Cells["C310"].Text);
-                                i2 = Convert.ToInt32((y_ as UltraGridCell).Row.Cells["C310"].Text);
+                                int.TryParse((x_ as UltraGridCell).Row.Cells["C310"].Text, out i1);
+                                int.TryParse((y_ as UltraGridCell).Row.Cells["C310"].Text, out i2);
                                 returnCode = i1.CompareTo(i2);
                                 break;
                             case "C233":  //振替科目コードソート
-                                i1 = Convert.ToInt32((x_ as UltraGridCell).Row.Cells["C234"].Text);
-                                i2 = Convert.ToInt32((y_ as UltraGridCell).Row.Cells["C234"].Text);
+                                int.TryParse((x_ as UltraGridCell).Row.Cells["C234"].Text, out i1);
+                                int.TryParse((y_ as UltraGridCell).Row.Cells["C234"].Text, out i2);
                                 returnCode = i1.CompareTo(i2);
                                 break;
                             case "C236":  //仕訳相手科目ソート
-                                i1 = Convert.ToInt32((x_ as UltraGridCell).Row.Cells["C237"].Text);
-                                i2 = Convert.ToInt32((y_ as UltraGridCell).Row.Cells["C237"].Text);
+                                int.TryParse((x_ as UltraGridCell).Row.Cells["C237"].Text, out i1);
+                                int.TryParse((y_ as UltraGridCell).Row.Cells["C237"].Text, out i2);
                                 returnCode = i1.CompareTo(i2);
                                 break;
                             case "C9":   //内訳項目ソート

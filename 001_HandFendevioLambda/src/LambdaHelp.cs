@@ -522,10 +522,8 @@ namespace Hand.Fendevio.Lambda
                         case ZeirishiDialogType.税理士基本情報一括変更:
                             return 63;
                         case ZeirishiDialogType.税理士情報マスター:
-                            // Genka uses 84 (HP_SHOTOKU_JUNKAKU_TOUNEN is 83, not 84), 85, 86, 87
-                            // and 88 through these constants. HP_SHOTOKU_JUNKAKU_TOUNEN is 83, so
-                            // this returns 83, not 84.
-                            return LambdaHelp.HP_SHOTOKU_JUNKAKU_TOUNEN;   //原価
+                            // Genka uses 84, 85, 86, 87 and 88, some of them through these constants.
+                            return 84;   //原価
                         case ZeirishiDialogType.税理士情報マスター登録:
                             return LambdaHelp.HP_SHOTOKU_JUNKAKU_HENKAN;   //原価
                         case ZeirishiDialogType.税理士情報インポートファイル指定:

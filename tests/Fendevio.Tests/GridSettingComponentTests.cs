@@ -67,6 +67,12 @@ namespace Fendevio.Tests
         }
 
         [Fact]
+        public void ParticularSortPutsAnEmptyCodeFirst()
+        {
+            Assert.Equal("4,2,1,3", string.Join(",", SortAssets("ultraGridSisan", "C4", "")));
+        }
+
+        [Fact]
         public void ParticularSortKeepsTheOrderOnAnotherGrid()
         {
             Assert.Equal(new[] { "1", "2", "3" }, SortAssets("ultraGridList", "C4"));
@@ -74,9 +80,10 @@ namespace Fendevio.Tests
 
         /// <summary>
         /// Sets a particular sort on one column of an asset grid, then sorts by it as a click on
-        /// its header does, and gives the row ids in their new order.
+        /// its header does, and gives the row ids in their new order. A code given in extraCode_
+        /// adds a fourth asset with that code.
         /// </summary>
-        private static string[] SortAssets(string gridName_, string key_)
+        private static string[] SortAssets(string gridName_, string key_, string extraCode_ = null)
         {
             DataTable table = new DataTable();
             foreach (string column in new[] { "ID", "C4", "C1004", "C9", "C27", "C244", "B_1" })
@@ -87,6 +94,10 @@ namespace Fendevio.Tests
             table.Rows.Add("1", "現金", "10", "12", "株", "個", "令06年01月01日", 202403);
             table.Rows.Add("2", "預金", "9", "9", "㎡", "式", "平31年04月30日", 202401);
             table.Rows.Add("3", "土地", "100", "100", "台", "台", "昭64年01月07日", 202312);
+            if (extraCode_ != null)
+            {
+                table.Rows.Add("4", "家屋", extraCode_, "1", "株", "個", "令01年05月01日", 201905);
+            }
             UltraGrid grid = Grid(gridName_, table);
 
             GridSettingComponent component = new GridSettingComponent();
@@ -105,6 +116,7 @@ namespace Fendevio.Tests
         [InlineData(ProductType.Shotoku, LambdaHelp.ZeirishiDialogType.税理士基本情報一括変更, 83)]
         [InlineData(ProductType.PROD_SOZOKU, LambdaHelp.ZeirishiDialogType.税理士情報マスター, 148)]
         [InlineData(ProductType.Genka, LambdaHelp.ZeirishiDialogType.税理士情報インポート選択, 87)]
+        [InlineData(ProductType.Genka, LambdaHelp.ZeirishiDialogType.税理士情報マスター, 84)]
         [InlineData(ProductType.Hotei, LambdaHelp.ZeirishiDialogType.税理士情報インポートファイル指定, 80)]
         public void ZeirishiDialogHelpNoGivesEachProductsTopic(ProductType product_, LambdaHelp.ZeirishiDialogType dialog_, int expected_)
         {
