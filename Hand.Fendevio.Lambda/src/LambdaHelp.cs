@@ -424,42 +424,34 @@ namespace Hand.Fendevio.Lambda
                     switch (zeirishiDialog_)
                     {
                         case ZeirishiDialogType.税理士基本情報一括変更:
-                            // The named constants in this method are used only for their numbers.
-                            // Their names belong to unrelated screens, so renumbering such a
-                            // constant also changes the topic these dialogs open.
-                            return LambdaHelp.HP_SHOTOKU_JUNKAKU_TOUNEN;
+                            return 83;
                         case ZeirishiDialogType.税理士情報マスター:
                             return 118;   //所得
                         case ZeirishiDialogType.税理士情報マスター登録:
                             return 120;   //所得
                         case ZeirishiDialogType.税理士情報インポートファイル指定:
-                            return LambdaHelp.HP_KOKUGAI_PRINT_ADJUST;   //所得
+                            return 121;   //所得
                         case ZeirishiDialogType.税理士情報インポート選択:
                             return 122;   //所得
                         case ZeirishiDialogType.税理士情報エクスポート:
-                            // HP_SHOHI_START1 is 123, and here it is returned for a Shotoku
-                            // dialog.
-                            return LambdaHelp.HP_SHOHI_START1;   //所得
+                            return 123;   //所得
                     }
                     break;
                 case ProductType.Hojin:
                     switch (zeirishiDialog_)
                     {
                         case ZeirishiDialogType.税理士基本情報一括変更:
-                            // HP_HOTEI_DELETE is 76.
-                            return LambdaHelp.HP_HOTEI_DELETE;
+                            return 76;
                         case ZeirishiDialogType.税理士情報マスター:
                             return 100;   //法人
                         case ZeirishiDialogType.税理士情報マスター登録:
-                            // HP_SINKOKUSHO_PRINT_ADJUST is 102, which falls between the literal
-                            // 100 and 103 in this block.
-                            return LambdaHelp.HP_SINKOKUSHO_PRINT_ADJUST;   //法人
+                            return 102;   //法人
                         case ZeirishiDialogType.税理士情報インポートファイル指定:
                             return 103;   //法人
                         case ZeirishiDialogType.税理士情報インポート選択:
                             return 104;   //法人
                         case ZeirishiDialogType.税理士情報エクスポート:
-                            return LambdaHelp.HP_HOJIN_PRINT_WHITE;   //法人
+                            return 105;   //法人
                     }
                     break;
                 case ProductType.Uchiwake:
@@ -470,9 +462,7 @@ namespace Hand.Fendevio.Lambda
                         case ZeirishiDialogType.税理士情報マスター:
                             return 128;   //内訳
                         case ZeirishiDialogType.税理士情報マスター登録:
-                            // HP_HOTEI_PRINT_WHITE is 129, which falls between the literal 128 and
-                            // 130 in this block.
-                            return LambdaHelp.HP_HOTEI_PRINT_WHITE;   //内訳
+                            return 129;   //内訳
                         case ZeirishiDialogType.税理士情報インポートファイル指定:
                             return 130;   //内訳
                         case ZeirishiDialogType.税理士情報インポート選択:
@@ -522,14 +512,13 @@ namespace Hand.Fendevio.Lambda
                         case ZeirishiDialogType.税理士基本情報一括変更:
                             return 63;
                         case ZeirishiDialogType.税理士情報マスター:
-                            // Genka uses 84, 85, 86, 87 and 88, some of them through these constants.
                             return 84;   //原価
                         case ZeirishiDialogType.税理士情報マスター登録:
-                            return LambdaHelp.HP_SHOTOKU_JUNKAKU_HENKAN;   //原価
+                            return 85;   //原価
                         case ZeirishiDialogType.税理士情報インポートファイル指定:
                             return 86;   //原価
                         case ZeirishiDialogType.税理士情報インポート選択:
-                            return LambdaHelp.HP_HOJIN_KURIKOSHI;   //原価
+                            return 87;   //原価
                         case ZeirishiDialogType.税理士情報エクスポート:
                             return 88;   //原価
                     }
