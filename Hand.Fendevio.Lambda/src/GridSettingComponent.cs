@@ -7,7 +7,6 @@ using Hand.Fendevio.FendevioCommon2;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using System.Collections.Generic;
-using System.Data.Odbc;
 
 namespace Hand.Fendevio.Lambda
 {
@@ -68,10 +67,6 @@ namespace Hand.Fendevio.Lambda
                 Dictionary<string, ColumnSetting> columnDefines = new Dictionary<string, ColumnSetting>();    //列名ごとの列設定を格納
                 SortedDictionary<int,string> viewColumnNames = new SortedDictionary<int,string>();            //表示項目のインデックスを格納
 
-                // Both collections were just created, so these Clear calls change nothing.
-                columnDefines.Clear();
-                viewColumnNames.Clear();
-
                 // まずはColumnDefinesのキーを取得.
                 foreach (UltraGridColumn column in this.grid.DisplayLayout.Bands[0].Columns)
                 {
@@ -82,9 +77,10 @@ namespace Hand.Fendevio.Lambda
                 // ColumnDefineクラスにデータを格納.
                 foreach (ColumnSetting columnDefine in this.Items)
                 {
-                    // A setting whose Key is not in the band throws here, as does a second setting
-                    // with the same VisiblePosition, which SortedDictionary.Add rejects. Either
-                    // one is swallowed, so the setting is dropped and the rest still apply.
+                    // A second setting with the same VisiblePosition makes SortedDictionary.Add
+                    // throw. That is swallowed here, so its column is still set up but gets no
+                    // position. A Key that is not in the band is added to columnDefines, and the
+                    // positioning loop below then throws on it.
                     try
                     {
                         // A setting is kept only if it is positioned (VisiblePosition at or above
@@ -259,7 +255,6 @@ namespace Hand.Fendevio.Lambda
             {
                 // The field is replaced even when grid_ is null. A later GridSet call then fails,
                 // and only this catch swallows it.
-                this.grid = null;
                 this.grid = grid_;
 
                 // A null grid is a no-op. Any exception from GridSet is swallowed, so a layout
@@ -385,12 +380,12 @@ namespace Hand.Fendevio.Lambda
                                 returnCode = i1.CompareTo(i2);
                                 break;
                             case "C9":   //内訳項目ソート
-                                // The text is left-padded with '0' to 5 characters before an
-                                // ordinal string compare, so "12" becomes "00012". Text longer
+                                // The text is left-padded with '0' to 5 characters before a
+                                // string compare, so "12" becomes "00012". Text longer
                                 // than 5 characters gives a negative count, and new string throws.
-                                x = Convert.ToString(str1);
+                                x = str1;
                                 x = new string('0', 5 - x.Length) + x;
-                                y = Convert.ToString(str2);
+                                y = str2;
                                 y = new string('0', 5 - y.Length) + y;
                                 returnCode = x.CompareTo(y);
                                 break;
