@@ -448,7 +448,7 @@ namespace Hand.Fendevio.FendevioShared33
                         // one selects the form.
                         while (i <= 21)
                         {
-                            if (dm_[string.Format("H11010_T_1_1_{0}", Convert.ToString(i))].C != 0)
+                            if (dm_[string.Format("H11010_T_1_1_{0}", i)].C != 0)
                             {
                                 return true;
                             }
@@ -480,7 +480,7 @@ namespace Hand.Fendevio.FendevioShared33
                         // H14040_T_1_1_1 to _8 are checked.
                         while (k <= 8)
                         {
-                            if (dm_[string.Format("H14040_T_1_1_{0}", System.Convert.ToString(k))].C != 0)
+                            if (dm_[string.Format("H14040_T_1_1_{0}", k)].C != 0)
                             {
                                 return true;
                             }
@@ -1096,11 +1096,11 @@ namespace Hand.Fendevio.FendevioShared33
                         // Rows 1 and 2 of LKURIC, columns 1 to 7, are checked.
                         while (m <= 7)
                         {
-                            if (dm_[string.Format("LKURIC_T_1_1_{0}", System.Convert.ToString(m))].C != 0)
+                            if (dm_[string.Format("LKURIC_T_1_1_{0}", m)].C != 0)
                             {
                                 return true;
                             }
-                            if (dm_[string.Format("LKURIC_T_1_2_{0}", System.Convert.ToString(m))].C != 0)
+                            if (dm_[string.Format("LKURIC_T_1_2_{0}", m)].C != 0)
                             {
                                 return true;
                             }
@@ -1279,7 +1279,7 @@ namespace Hand.Fendevio.FendevioShared33
         public static bool IsSelectShotoku(DataManager dm_, string ID_)
         {
             var condHash = new Dictionary<string, string>();
-            var fieldList = new List<String>(); ;
+            var fieldList = new List<String>();
 
             switch (ID_)
             {
@@ -1362,14 +1362,14 @@ namespace Hand.Fendevio.FendevioShared33
                     // stock cases below. IsSelectMenu requires a visible MainMenu row with the
                     // parent id.
                     return dm_["X_KKIHON_T_1_23_1"].C == 0 &&
-                        IsSelectMenu("ID = 'KOA210' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA210' AND VISIBLE = true", dm_);
 
                 //短期譲渡不動産
                 case "KOA250":
                 case "KOA250_1":
                     return dm_["X_KKIHON_T_1_23_1"].C == 0 &&
                         dm_["KOA211_T_2_6_1"].I == 1 &&
-                        IsSelectMenu("ID = 'KOA210' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA210' AND VISIBLE = true", dm_);
 
                 //長期譲渡不動産
                 case "KOA241":
@@ -1377,7 +1377,7 @@ namespace Hand.Fendevio.FendevioShared33
                 case "KOA243":
                 case "KOA244":
                     return dm_["X_KKIHON_T_1_23_1"].C == 0 &&
-                        IsSelectMenu("ID = 'KOA240' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA240' AND VISIBLE = true", dm_);
 
                 //短期譲渡不動産（軽減税率のみ）
                 case "KOA221":
@@ -1385,32 +1385,32 @@ namespace Hand.Fendevio.FendevioShared33
                 case "KOA223":
                 case "KOA224":
                     return dm_["X_KKIHON_T_1_23_1"].C == 0 &&
-                        IsSelectMenu("ID = 'KOA220' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA220' AND VISIBLE = true", dm_);
 
                 //上場株式の譲渡
                 case "KOA111":
                 case "KOA112":
                     return dm_["X_KKIHON_T_1_23_1"].C == 1 &&
-                        IsSelectMenu("ID = 'KOA110' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA110' AND VISIBLE = true", dm_);
 
                 //短期譲渡株式
                 case "KOA140":
                 case "KOA140_1":
                     return dm_["X_KKIHON_T_1_23_1"].C == 1 &&
                         dm_["KOA211_T_2_6_1"].I == 1 &&
-                        IsSelectMenu("ID = 'KOA110' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA110' AND VISIBLE = true", dm_);
 
                 //短期譲渡特定所得
                 case "KOA121":
                 case "KOA122":
                     return dm_["X_KKIHON_T_1_23_1"].C == 1 &&
-                        IsSelectMenu("ID = 'KOA120' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA120' AND VISIBLE = true", dm_);
 
                 //一般株式等の譲渡
                 case "KOA131":
                 case "KOA132":
                     return dm_["X_KKIHON_T_1_23_1"].C == 1 &&
-                        IsSelectMenu("ID = 'KOA130' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOA130' AND VISIBLE = true", dm_);
 
 
                 //一時所得の内訳書
@@ -1439,7 +1439,7 @@ namespace Hand.Fendevio.FendevioShared33
                 //不動産所得の内訳書（貸家の場合）
                 case "KOB132":
                     return dm_["KOB132_T_2_1_4"].C != 0 &&
-                        IsSelectMenu("ID = 'KOB130' AND VISIBLE = true", (dm_));
+                        IsSelectMenu("ID = 'KOB130' AND VISIBLE = true", dm_);
 
                 //青色申告特別控除
                 case "KOB240":
@@ -1977,9 +1977,9 @@ namespace Hand.Fendevio.FendevioShared33
                         return false;
                     }
                     DataTable table = dm_.T.Tables[@"KSYAIN1"];
-                    DataRow[] table1 = table.Select("", "VIEWIDX");
+                    DataRow[] rows = table.Select("", "VIEWIDX");
                     // Without any KSYAIN1 row, none of these four forms are selected.
-                    if (table1.Length == 0)
+                    if (rows.Length == 0)
                     {
                         return false;
                     }
@@ -1991,7 +1991,7 @@ namespace Hand.Fendevio.FendevioShared33
                     {
                         if (table.Columns[i].ColumnName[0] == 'C' && table.Columns[i].ColumnName != "C1")
                         {
-                            if (!dr[table.Columns[i].ColumnName].ToString().Equals(table1[0][table.Columns[i].ColumnName].ToString()))
+                            if (!dr[table.Columns[i].ColumnName].ToString().Equals(rows[0][table.Columns[i].ColumnName].ToString()))
                             {
                                 return true;
                             }
