@@ -2000,7 +2000,6 @@ namespace Hand.Fendevio.FendevioShared33
                     return false;
 
                 case "GENHYO_5_C":
-                    goto case "GENHYO_5";
                 case "GENHYO_5":
                     foreach (DataRow drow in dm_.T.Tables["KOBETU6"].Rows)
                     {
@@ -2015,22 +2014,17 @@ namespace Hand.Fendevio.FendevioShared33
 
                 case "SOKATU_0":
                 case "SOKATU_1":
-                    goto case "SOKATU_C";
                 case "SOKATU_C":
+                case "SOKATU_1_C":
+                case "SOKATU_1_M":
+                case "SOKATU_2":
+                case "SOKATU_3":
                     // SOKATU_C is dropped when the summary print style setting is 1. The other
-                    // SOKATU ids chain through goto to the same KSITYO1 check.
+                    // SOKATU ids take the same KSITYO1 check.
                     if (ID_ == "SOKATU_C" && ConfigManager.GetInstance().Setting.HoteiSetting.PrintOption.SokatuPrintStyle == 1)    // [ID_]SOKATU_Cが処理対象となっている状態で、総括審査表の印刷状態状態が一行印刷君切りの場合
                     {
                         return false;
                     }
-                    goto case "SOKATU_1_C";
-                case "SOKATU_1_C":
-                    goto case "SOKATU_1_M";
-                case "SOKATU_1_M":
-                    goto case "SOKATU_2";
-                case "SOKATU_2":
-                    goto case "SOKATU_3";
-                case "SOKATU_3":
                     table = dm_.T.Tables[@"KSITYO1"];
                     for (int i = 0; i < table.Rows.Count; ++i)
                     {
@@ -2119,7 +2113,6 @@ namespace Hand.Fendevio.FendevioShared33
                     return false;
 
                 case "GHOTEI":
-                    goto case "GHOTEI_C";
                 case "GHOTEI_C":
                     return true;
 
@@ -2154,22 +2147,15 @@ namespace Hand.Fendevio.FendevioShared33
                     return HoteiTempData.Haito_Check("3", dm_);
 
                 case "NIPPAN":
-                    goto case "NIPPAN_1";
                 case "NIPPAN_1":
-                    goto case "NIPPAN_2";
                 case "NIPPAN_2":
-                    goto case "NNOTOK";
                 case "NNOTOK":
-                    goto case "NNOTOK_1";
                 case "NNOTOK_1":
-                    goto case "NNOTOK_2";
                 case "NNOTOK_2":
                     return true;
 
                 case "NHOSYU":
-                    goto case "NHOSYU_1";
                 case "NHOSYU_1":
-                    goto case "NHOSYU_2";
                 case "NHOSYU_2":
 
                     table = dm_.T.Tables[@"NHOSYU1"];
