@@ -53,7 +53,7 @@ namespace Hand.Fendevio.Sozok33
 				// below moves nothing.
 				ISANBU1.DataRows[0] = isanbu1s;
 			}
-			else if (rowISANBU1CNT > 20)
+			else
 			{
 				Array.Copy(isanbu1s, ISANBU1.DataRows[0], 20);
 			}
@@ -107,7 +107,7 @@ namespace Hand.Fendevio.Sozok33
 
 			// This kind has no 20-row first sheet, so each sheet takes 80 rows from 0. With no
 			// rows, no sheet is added.
-			int rowISANBU2Print = (int)Math.Ceiling((rowISANBU2CNT) / 80.0);
+			int rowISANBU2Print = (int)Math.Ceiling(rowISANBU2CNT / 80.0);
 			for (int i = 0; i < rowISANBU2Print; i++)
 			{
 				int rowISANBU = 0;
